@@ -5,15 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-/// <summary>The named icon glyphs. Every icon is a 24-unit stroked outline.</summary>
-public enum IconKind
-{
-    Home, Map, Plus, Minus, Close, Check, Up, Down, ArrowRight, ArrowLeft,
-    ArrowRightAll, ArrowLeftAll, Trash, Save, Download, Refresh, Search, Gear, Document,
-    BarChart, Table, Print, Eye, Folder, Clock, Lock, Plug, Usb, ClearList, Sparkle, Route,
-    Person, Pin, Alert, CircleSlash, Bolt, Pulse,
-}
-
 /// <summary>Stroked line icons on a 24-unit grid.</summary>
 public static class Icons
 {
