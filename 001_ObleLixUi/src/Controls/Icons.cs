@@ -261,6 +261,57 @@ public static class Icons
             case IconKind.Pulse:
                 Lines(g, p, 2.5f, 12, 7, 12, 10, 4.5f, 14, 19.5f, 17, 12, 21.5f, 12);
                 break;
+            case IconKind.Shield:
+                Lines(g, p, 4.5f, 11, 4.5f, 5.5f, 12, 3, 19.5f, 5.5f, 19.5f, 11);
+                g.DrawBezier(p, 19.5f, 11, 19.5f, 16, 16, 19.5f, 12, 21);
+                g.DrawBezier(p, 12, 21, 8, 19.5f, 4.5f, 16, 4.5f, 11);
+                break;
+            case IconKind.Monitor:
+                RoundBox(g, p, 3, 4, 18, 12, 2);
+                Segment(g, p, 12, 16, 12, 20);
+                Segment(g, p, 8, 20, 16, 20);
+                break;
+            case IconKind.Door:
+                Lines(g, p, 6, 21, 6, 3, 18, 3, 18, 21);
+                Segment(g, p, 3.5f, 21, 20.5f, 21);
+                Dot(g, f, 15, 12.5f, 1.3f);
+                break;
+            case IconKind.Parking:
+                RoundBox(g, p, 3.5f, 3.5f, 17, 17, 3);
+                // The bowl of the P is the right half of a 5.5-unit circle from the top of the
+                // stem down to its middle.
+                Lines(g, p, 9.5f, 17, 9.5f, 7, 12.5f, 7);
+                g.DrawArc(p, 9.75f, 7, 5.5f, 5.5f, 270, 180);
+                Segment(g, p, 12.5f, 12.5f, 9.5f, 12.5f);
+                break;
+            case IconKind.Food:
+                // Fork on the left: three tines joined by a half ellipse above its handle.
+                Segment(g, p, 5.5f, 3, 5.5f, 7);
+                Segment(g, p, 9.5f, 3, 9.5f, 7);
+                Segment(g, p, 7.5f, 3, 7.5f, 21);
+                g.DrawArc(p, 5.5f, 4, 4, 6, 0, 180);
+                // Knife on the right: a straight back with the blade bulging out.
+                Segment(g, p, 16.5f, 3, 16.5f, 21);
+                g.DrawBezier(p, 16.5f, 3, 19.5f, 5, 19.5f, 11, 16.5f, 13);
+                break;
+            case IconKind.Elevator:
+                RoundBox(g, p, 4, 3, 16, 18, 2);
+                Poly(g, p, 12, 6.5f, 15, 10, 9, 10);
+                Poly(g, p, 9, 14, 15, 14, 12, 17.5f);
+                break;
+            case IconKind.Building:
+                Lines(g, p, 4.5f, 21, 4.5f, 3.5f, 14, 3.5f, 14, 21);
+                Lines(g, p, 14, 9, 19.5f, 9, 19.5f, 21);
+                Segment(g, p, 2.5f, 21, 21.5f, 21);
+                Dot(g, f, 7.5f, 7.5f, 1.1f);
+                Dot(g, f, 11, 7.5f, 1.1f);
+                Dot(g, f, 7.5f, 12, 1.1f);
+                Dot(g, f, 11, 12, 1.1f);
+                Dot(g, f, 7.5f, 16.5f, 1.1f);
+                Dot(g, f, 11, 16.5f, 1.1f);
+                Dot(g, f, 16.75f, 13, 1.1f);
+                Dot(g, f, 16.75f, 17, 1.1f);
+                break;
             default:
                 // Adding an IconKind member without a case here makes Draw throw for it.
                 throw new ArgumentOutOfRangeException(nameof(kind));
