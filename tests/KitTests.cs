@@ -14,7 +14,7 @@ using Xunit;
 public class KitTests
 {
     /// <summary>Raises a protected On… handler, as the mouse or focus would.</summary>
-    private static void Raise(Control control, string handler, EventArgs e) =>
+    internal static void Raise(Control control, string handler, EventArgs e) =>
         control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, new object[] { e });
 
     private static Color Paint(Control control, int x, int y)
