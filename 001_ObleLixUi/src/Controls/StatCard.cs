@@ -5,9 +5,9 @@ namespace ObleLix.Ui.Controls;
 /// <summary>Small dashboard tile with an accent bar, caption and large value text.</summary>
 public sealed class StatCard : Control
 {
-    public string Caption { get; set; } = "";
-    public string Value { get; set; } = "—";
-    public Color AccentBar { get; set; } = Theme.Accent;
+    public string Caption { get; set { field = value; Invalidate(); } } = "";
+    public string Value { get; set { field = value; Invalidate(); } } = "—";
+    public Color AccentBar { get; set { field = value; Invalidate(); } } = Theme.Accent;
 
     public StatCard()
     {
