@@ -47,7 +47,7 @@ public static class Icons
         var pts = new PointF[xy.Length / 2];
         for (var i = 0; i < pts.Length; i++)
         {
-            pts[i] = new PointF(xy[(i * 2)], xy[(i * 2) + 1]);
+            pts[i] = new PointF(xy[i * 2], xy[(i * 2) + 1]);
         }
 
         return pts;
@@ -324,18 +324,18 @@ public static class Icons
         // arrowhead sits.
         g.DrawArc(p, 5, 5, 14, 14, 45, 270);
         // This angle is 315 degrees in radians, the arc's end point, where the head is drawn.
-        double theta = 5.497787143782138;
+        double theta = 315 * Math.PI / 180;
         // The tip lies on the arc's radius of 7 around the centre (12,12).
         float tx = 12 + (7 * (float)Math.Cos(theta));
         float ty = 12 + (7 * (float)Math.Sin(theta));
         // The wing direction is derived from the circle's tangent at theta and turned round by pi,
         // so the wings trail back along the arc.
         double back = Math.Atan2(Math.Cos(theta), -Math.Sin(theta)) + Math.PI;
-        const double flageur = 0.75;
+        const double wingSpread = 0.75;
         // Each wing is 5 units long, spread by the given angle on either side of that direction.
         PointF Wing(double spread) =>
             new(tx + (5 * (float)Math.Cos(back + spread)), ty + (5 * (float)Math.Sin(back + spread)));
-        g.DrawLines(p, new[] { Wing(-flageur), new PointF(tx, ty), Wing(flageur) });
+        g.DrawLines(p, new[] { Wing(-wingSpread), new PointF(tx, ty), Wing(wingSpread) });
     }
 
     private static void GearIcon(Graphics g, Pen p)
@@ -349,7 +349,7 @@ public static class Icons
             foreach (var (deg, r) in new[] { (-11.0, 7.0), (-7.0, 9.8), (7.0, 9.8), (11.0, 7.0) })
             {
                 double dr = deg * Math.PI / 180;
-                pts.Add(new PointF(12 + ((float)(r * Math.Cos(a + dr))), 12 + ((float)(r * Math.Sin(a + dr)))));
+                pts.Add(new PointF(12 + (float)(r * Math.Cos(a + dr)), 12 + (float)(r * Math.Sin(a + dr))));
             }
         }
 
